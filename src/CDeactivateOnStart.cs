@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+public class CDeactivateOnStart : MonoBehaviour
+{
+	void Start()
+	{
+		gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class CIsVisible : MonoBehaviour
+{
+	public bool m_Visible;
+
+
+	void OnBecameVisible()
+	{
+		m_Visible = true;
+	}
+
+
+	void OnBecameInvisible()
+	{
+		m_Visible = false;
+	}
+}
