@@ -32,7 +32,7 @@ public class CAssert
 			}
 
 			var Str = FileLoc + " -> " + Frame.GetMethod() + " @ Line # " + Frame.GetFileLineNumber();
-			Debug.LogWarning("Failed Assert: " + Message + "\n" + Str);
+			UnityEngine.Debug.LogWarning("Failed Assert: " + Message + "\n" + Str);
 			m_NbAssert++;
 		}
 	}

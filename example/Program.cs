@@ -1,0 +1,77 @@
+// The start: one object per script, two seconds of frames through the stand-in engine (stubs/UnityEngine), and what each script did.
+using System;
+using UnityEngine;
+
+static class Program
+{
+	static void Main()
+	{
+		CAssert.Check(true, "never logged");
+		CAssert.Check(1 + 1 == 3, "1 + 1 == 3");
+
+		var Sb = new CStringBuilder();
+		Sb = (Sb + "ab" + 1 + '-') * 3;
+		Console.WriteLine("CStringBuilder: " + Sb + " (Length " + Sb.Length + ")");
+
+		var Smooth = new SSmoothFps();
+		Smooth.Init(4);
+		foreach (var DeltaTime in new[] { 0.01f, 0.02f, 0.02f, 0.03f })
+		{
+			Smooth.Update(DeltaTime);
+		}
+		Console.WriteLine("SSmoothFps: " + Smooth.Get() + " fps over 4 frames");
+
+		var Intro = new GameObject("Intro");
+		Intro.AddComponent<CDeactivateOnStart>();
+		var Singleton = new GameObject("Singleton");
+		Singleton.AddComponent<CDontDestroyOnLoad>();
+		new GameObject("Hud").AddComponent<CDrawFps>();
+		var Visible = new GameObject("Visible").AddComponent<CIsVisible>();
+		var Locked = new GameObject("Locked").AddComponent<CLockScale>();
+		Locked.transform.localScale = new Vector3(2, 3, 4);
+		var Menu = new GameObject("Menu").AddComponent<CMenuObject3d>();
+		var Rotor = new GameObject("Rotor").AddComponent<CRotateY>();
+		Rotor.m_DegreePerSecond = 45;
+		var Cube = new GameObject("Cube");
+		Cube.SetActive(false);
+		var Spawner = new GameObject("Spawner").AddComponent<CSpawnMany>();
+		Spawner.m_ObjectToSpawn = Cube;
+		Spawner.m_NbSpawn = 6;
+		var Upmix = new GameObject("Audio").AddComponent<CDspStereoUpmix>();
+
+		// The menu is asked to show for the first second only
+		for (int Frame = 0; Frame < 120; Frame++)
+		{
+			if (Frame < 60)
+			{
+				Menu.SetVisible();
+			}
+			PlayerLoop.Frame(1f / 60);
+		}
+
+		Console.WriteLine("CDeactivateOnStart: Intro active = " + Intro.activeSelf);
+		Console.WriteLine("CDontDestroyOnLoad: Singleton kept on load = " + Singleton.m_DontDestroyOnLoad);
+		Console.WriteLine("CDrawFps: box " + GUI.m_Drawn[0].Rect + " reads " + GUI.m_Drawn[0].Text);
+		Console.WriteLine("CLockScale: Locked scale " + Locked.transform.localScale);
+		Console.WriteLine("CMenuObject3d: hidden after 1 s, active = " + Menu.gameObject.activeSelf + ", enabled = " + Menu.enabled + "; SetVisible() re-enabled it = " + Menu.SetVisible());
+		Console.WriteLine("CRotateY: Rotor at " + Rotor.transform.localEulerAngles + " after 2 s at 45 degrees per second");
+		Console.Write("CSpawnMany: copies of Cube at");
+		foreach (var Obj in PlayerLoop.m_Scene)
+		{
+			if (Obj.name == "Cube(Clone)")
+			{
+				Console.Write(" " + Obj.transform.position);
+			}
+		}
+		Console.WriteLine();
+
+		Visible.gameObject.SendMessage("OnBecameVisible");
+		Console.Write("CIsVisible: visible " + Visible.m_Visible);
+		Visible.gameObject.SendMessage("OnBecameInvisible");
+		Console.WriteLine(", then " + Visible.m_Visible);
+
+		var Data = new float[] { 1, 0.5f, 0, 0, 0, 0 };
+		Upmix.gameObject.SendMessage("OnAudioFilterRead", Data, 6);
+		Console.WriteLine("CDspStereoUpmix: L 1, R 0.5 upmixed to 6 channels: " + string.Join(", ", Data));
+	}
+}
