@@ -29,7 +29,24 @@ static class Program
 		var Visible = new GameObject("Visible").AddComponent<CIsVisible>();
 		var Locked = new GameObject("Locked").AddComponent<CLockScale>();
 		Locked.transform.localScale = new Vector3(2, 3, 4);
-		var Menu = new GameObject("Menu").AddComponent<CMenuObject3d>();
+
+		// The menu camera is set up inactive, so that its OnEnable sees the fields
+		var Camera = new GameObject("MenuCamera");
+		Camera.SetActive(false);
+		var Menu = Camera.AddComponent<CMenuObject3d>();
+		Camera.AddComponent<CGammaCorrection>().m_Gamma = 2.2f;
+		var MenuCamera = Camera.AddComponent<CMenuCamera>();
+		MenuCamera.m_SkyboxMaterial = new Material(null) { name = "MenuSky" };
+		MenuCamera.m_SunSource = new GameObject("MenuSun").AddComponent<Light>();
+		MenuCamera.m_AmbientIntensity = 0.5f;
+		MenuCamera.m_ReflectionIntensity = 0.25f;
+		Camera.SetActive(true);
+		var Box = new GameObject("Box");
+		Box.AddComponent<Collider>();
+		Box.transform.localScale = new Vector3(2, 2, 2);
+		var Closest = Box.AddComponent<CShowClosestPoint>();
+		Closest.m_Location = new Vector3(3, 0.5f, -4);
+
 		var Rotor = new GameObject("Rotor").AddComponent<CRotateY>();
 		Rotor.m_DegreePerSecond = 45;
 		var Cube = new GameObject("Cube");
@@ -47,7 +64,15 @@ static class Program
 				Menu.SetVisible();
 			}
 			PlayerLoop.Frame(1f / 60);
+			if (Frame == 59)
+			{
+				Console.WriteLine("CMenuCamera: render settings while the menu shows: " + Settings());
+			}
 		}
+		Console.WriteLine("CMenuCamera: render settings after it hid: " + Settings());
+		var Screen = PlayerLoop.m_Screen;
+		Console.WriteLine("CGammaCorrection: " + Screen.name + " blitted from " + Screen.m_DrawnFrom.name + " through material " + Screen.m_Material.name
+			+ ", shader " + Screen.m_Shader + ", _Gamma " + Screen.m_Floats["_Gamma"]);
 
 		Console.WriteLine("CDeactivateOnStart: Intro active = " + Intro.activeSelf);
 		Console.WriteLine("CDontDestroyOnLoad: Singleton kept on load = " + Singleton.m_DontDestroyOnLoad);
@@ -70,8 +95,18 @@ static class Program
 		Visible.gameObject.SendMessage("OnBecameInvisible");
 		Console.WriteLine(", then " + Visible.m_Visible);
 
+		Box.SendMessage("OnDrawGizmos");
+		Console.WriteLine("CShowClosestPoint: closest point of Box to " + Closest.m_Location + " is " + Closest.m_ClosestPoint + "; gizmos " + string.Join(", ", Gizmos.m_Drawn));
+
 		var Data = new float[] { 1, 0.5f, 0, 0, 0, 0 };
 		Upmix.gameObject.SendMessage("OnAudioFilterRead", Data, 6);
 		Console.WriteLine("CDspStereoUpmix: L 1, R 0.5 upmixed to 6 channels: " + string.Join(", ", Data));
+	}
+
+
+	static string Settings()
+	{
+		return string.Format("skybox {0}, sun {1}, ambient {2} ({3}), reflection {4} ({5}), DynamicGI updates {6}", RenderSettings.skybox?.name ?? "none", RenderSettings.sun?.gameObject.name ?? "none",
+			RenderSettings.ambientIntensity, RenderSettings.ambientMode, RenderSettings.reflectionIntensity, RenderSettings.defaultReflectionMode, DynamicGI.m_NbUpdateEnvironment);
 	}
 }

@@ -8,7 +8,7 @@ using Xunit;
 // The scene, the console and the render settings are the engine's: one test at a time
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class ScriptTests
+public partial class ScriptTests
 {
 	public ScriptTests()
 	{

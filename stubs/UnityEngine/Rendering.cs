@@ -55,8 +55,9 @@ namespace UnityEngine
 
 	public class RenderTexture : Object
 	{
-		// What was last drawn into it: from which texture, through which shader, with the material's floats at that time
+		// What was last drawn into it: from which texture, through which material, its shader and floats at that time
 		public RenderTexture m_DrawnFrom;
+		public Material m_Material;
 		public string m_Shader;
 		public Dictionary<string, float> m_Floats;
 	}
@@ -67,6 +68,7 @@ namespace UnityEngine
 		public static void Blit(RenderTexture Source, RenderTexture Dest, Material Mat)
 		{
 			Dest.m_DrawnFrom = Source;
+			Dest.m_Material = Mat;
 			Dest.m_Shader = Mat.shader.name;
 			Dest.m_Floats = new Dictionary<string, float>(Mat.m_Floats);
 		}
