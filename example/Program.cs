@@ -55,6 +55,12 @@ static class Program
 		Spawner.m_ObjectToSpawn = Cube;
 		Spawner.m_NbSpawn = 6;
 		var Upmix = new GameObject("Audio").AddComponent<CDspStereoUpmix>();
+		var Dancer = Animated("Dancer");
+		Dancer.GetComponent<Animator>().m_ClipLength = 0.75f;
+		var Stopper = Animated("Stopper");
+		Stopper.m_AutoStop = true;
+		Stopper.m_StopTime = 0.5f;
+		Animated("Tester").m_Test = true;
 
 		// The menu is asked to show for the first second only
 		for (int Frame = 0; Frame < 120; Frame++)
@@ -74,6 +80,9 @@ static class Program
 		Console.WriteLine("CGammaCorrection: " + Screen.name + " blitted from " + Screen.m_DrawnFrom.name + " through material " + Screen.m_Material.name
 			+ ", shader " + Screen.m_Shader + ", _Gamma " + Screen.m_Floats["_Gamma"]);
 
+		var Dance = Dancer.m_Animator.GetCurrentAnimatorStateInfo(0);
+		Console.WriteLine("CLoopAnimation: Dancer's 0.75 s clips, after 2 s: Idle playing " + Dance.IsName("Idle") + ", normalized time " + Dance.normalizedTime.ToString("0.00"));
+		Console.WriteLine("CLoopAnimation: Stopper's SpeedWaiting " + Stopper.m_Animator.GetFloat("SpeedWaiting") + " past normalized time " + Stopper.m_StopTime);
 		Console.WriteLine("CDeactivateOnStart: Intro active = " + Intro.activeSelf);
 		Console.WriteLine("CDontDestroyOnLoad: Singleton kept on load = " + Singleton.m_DontDestroyOnLoad);
 		Console.WriteLine("CDrawFps: box " + GUI.m_Drawn[0].Rect + " reads " + GUI.m_Drawn[0].Text);
@@ -101,6 +110,16 @@ static class Program
 		var Data = new float[] { 1, 0.5f, 0, 0, 0, 0 };
 		Upmix.gameObject.SendMessage("OnAudioFilterRead", Data, 6);
 		Console.WriteLine("CDspStereoUpmix: L 1, R 0.5 upmixed to 6 channels: " + string.Join(", ", Data));
+	}
+
+
+	static CLoopAnimation Animated(string Name)
+	{
+		var Obj = new GameObject(Name);
+		Obj.AddComponent<Animator>();
+		var Loop = Obj.AddComponent<CLoopAnimation>();
+		Loop.m_State = "Idle";
+		return Loop;
 	}
 
 
