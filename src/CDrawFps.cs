@@ -44,7 +44,7 @@ public struct SFps
 		// Calc fps every X sec
 		if (m_Time >= m_UpdateInterval)
 		{
-			m_Count = ((float)m_NbFrame) / m_Time;
+			m_Count = m_NbFrame / m_Time;
 			m_Time = 0.0f;
 			m_NbFrame = 0;
 			m_Updated = true;
