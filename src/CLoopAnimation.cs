@@ -67,13 +67,11 @@ public class CLoopAnimation : MonoBehaviour
 		var AnimState = m_Animator.GetCurrentAnimatorStateInfo(0);
 		if (Normalized)
 		{
-			var Normalized2 = AnimState.normalizedTime;
-			return Normalized2;
+			return AnimState.normalizedTime;
 		}
 		else
 		{
-			var NormalizedTime = AnimState.normalizedTime * AnimState.length;
-			return NormalizedTime;
+			return AnimState.normalizedTime * AnimState.length;
 		}
 	}
 
@@ -161,7 +159,7 @@ public class CLoopAnimation : MonoBehaviour
 	}
 
 
-	System.Collections.IEnumerator Test()
+	IEnumerator Test()
 	{
 		string [] AnimList = new string[] {"Forehand", "Backhand-1H"};
 		string AnimNeutral = "Waiting";
@@ -236,7 +234,7 @@ public class CLoopAnimation : MonoBehaviour
 					// NonBlended T3 or Blended T2
 					Time = GetCurrentTime(AnimList[AnimIndex]);
 					Info += string.Format("Waited 1 more frame ; Time = {0} ; Frame = {1} - ", Time, (int)(Time * 60f + 0.001f));
-					UnityEngine.Debug.Log(Info + "\n");
+					Debug.Log(Info + "\n");
 					Run++;
 				}
 			}
