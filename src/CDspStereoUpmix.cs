@@ -9,7 +9,7 @@ using UnityEngine;
 	Back downmix surround : 2dB
 	Center downmix (mid-side) : -4.8db = 0.5
 	LFE : -14db = 0.2
-	Additional steofnio gain : 0dB
+	Additional stereo gain : 0dB
 
 	I'm a bit suspicious about center downmix because we mostly use -3db for VAD dialogue downmixing but each stereo track has a different mid-side mix, so they probably all applied different gains.
 	Please replace center downmix by 0.5 because it will sound completely different if you do VAD."	*/
